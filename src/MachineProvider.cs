@@ -452,7 +452,7 @@ namespace ZalmeFen.Procedure
                 throw new ScriptException("State " + nextState + " 连线出错, 该State未注入IoC中！");
             }
 
-            if (!ProcedureDict[lastState].HasTransition(EventDict[eventName]))
+            if (ProcedureDict[lastState].HasTransition(EventDict[eventName]))
             {
                 throw new ScriptException("State " + nextState + " 连线出错, 重复接线！");
             }
@@ -477,7 +477,7 @@ namespace ZalmeFen.Procedure
             {
                 return false;
             }
-            if (!ProcedureDict[lastState].HasTransition(EventDict[eventName]))
+            if (ProcedureDict[lastState].HasTransition(EventDict[eventName]))
             {
                 return false;
             }

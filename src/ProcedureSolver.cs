@@ -224,7 +224,8 @@ namespace ZalmeFen.Procedure
         /// </summary>
         private void ConsumerTask()
         {
-            var taskId = ProcedureTask.Id;
+            // ProcedureTask may not be assigned yet when this task starts.
+            var taskId = Task.CurrentId ?? 0;
             System.Threading.Thread.CurrentThread.Name = "Procedure Task";
             // Disposed when this task ends, so state notes stop with it.
             using (((IObservable<StateTrackInfo>)this).Subscribe(observer))
@@ -405,7 +406,7 @@ namespace ZalmeFen.Procedure
         public IEnumerator<IProcedure> GetEnumerator()
         {
             yield return Start;
-            foreach (var t in Traversal(Start, new ConcurrentBag<IProcedure>()))
+            foreach (var t in Traversal(Start, new ConcurrentBag<IProcedure> { Start }))
                 yield return t;
         }
 
@@ -750,13 +751,14 @@ namespace ZalmeFen.Procedure
                     // Completing adding ends the consumer loop. Wait then rethrows a consumer
                     // fault as AggregateException.
                     this.EventConsumer.CompleteAdding();
-                    this.EventConsumer.Dispose();
                 }
                 if (this.ProcedureTask != null)
                 {
                     this.ProcedureTask.Wait();
                     this.ProcedureTask.Dispose();
                 }
+                // Disposed only once the consumer loop has left it.
+                this.EventConsumer?.Dispose();
                 this.EventConsumer = null;
                 this.ProcedureTask = null;
 
