@@ -23,9 +23,7 @@ namespace ZalmeFen.Procedure
         public override object VisitNamespace(StateMachineScriptParser.NamespaceContext context)
         {
             namePrev = context.STRING().GetText();
-            VisitChildren(context);
-            namePrev = "";
-            return null;
+            return VisitChildren(context);
         }
 
         public override object VisitDefState(StateMachineScriptParser.DefStateContext context)
