@@ -165,6 +165,7 @@ namespace ZalmeFen.Procedure
             CurrentProcedure.RaiseInterrupt += CurrentProcedure_RaiseInterrupt;
             CurrentProcedure.RaisePause += CurrentProcedure_RaisePause;
             CurrentProcedure.SolverContext = SolverContext;
+            SolverContext.CurrentProcedureName = CurrentProcedure.Name;
             try
             {
                 State = ProcedureState.Running;

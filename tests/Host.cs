@@ -186,7 +186,7 @@ namespace ZalmeFen.Procedure.Tests
     {
         protected override ProcEnum Run()
         {
-            NextData = new Note { Text = LastData.Text + "!" };
+            NextData = new Note { Text = LastData.Text + "!" + SolverContext.CurrentProcedureName };
             return ProcEnum.Success;
         }
     }
