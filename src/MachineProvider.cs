@@ -238,7 +238,7 @@ namespace ZalmeFen.Procedure
             {
                 // FileMode.Open throws FileNotFoundException for a missing path. StreamReader
                 // honours a byte order mark and otherwise reads UTF-8.
-                using (FileStream stream = new FileStream(path, FileMode.Open))
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     using (StreamReader reader = new StreamReader(stream))
                     {
@@ -301,7 +301,7 @@ namespace ZalmeFen.Procedure
         {
             try
             {
-                using (FileStream stream = new FileStream(path, FileMode.Open))
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     using (StreamReader reader = new StreamReader(stream))
                     {
