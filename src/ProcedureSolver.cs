@@ -178,12 +178,13 @@ namespace ZalmeFen.Procedure
                 CurrentProcedure.Context.ManualLevel = ManualLevel;
                 CurrentProcedure.Go();
                 // Go returned because of a pause. Events already queued are parked so they are not
-                // handled before Continue. This completes the pause here as well.
+                // handled before Continue, unless Continue has already queued its event. This
+                // completes the pause here as well.
                 if(CurrentProcedure.Context.IsPaused)
                 {
-                    while (EventConsumer.Count > 0)
+                    while (!EventConsumer.Contains(ContinueEvent) && EventConsumer.TryTake(out var parked))
                     {
-                        midEventList.Enqueue(EventConsumer.Take());
+                        midEventList.Enqueue(parked);
                     }
                     pausing = false;
                 }
@@ -425,9 +426,8 @@ namespace ZalmeFen.Procedure
             TrackCallname();
             State = ProcedureState.Stopping;
             //先清理掉未执行事件
-            while (EventConsumer.Count > 0)
+            while (EventConsumer.TryTake(out _))
             {
-                EventConsumer.Take();
             }
             Exception exp = null;
             // A paused step is not running, so there is nothing to wait for.
@@ -443,9 +443,8 @@ namespace ZalmeFen.Procedure
                     exp = e;
                 }
             }
-            while (EventConsumer.Count > 0)
+            while (EventConsumer.TryTake(out _))
             {
-                EventConsumer.Take();
             }
 
             EventConsumer.CompleteAdding();
@@ -576,9 +575,9 @@ namespace ZalmeFen.Procedure
             }
             State = ProcedureState.Pausing;
             pausing = true;
-            while (EventConsumer.Count > 0)
+            while (EventConsumer.TryTake(out var queued))
             {
-                midEventList.Enqueue(EventConsumer.Take());
+                midEventList.Enqueue(queued);
             }
             CurrentProcedure.Context.Pause();
             var t = Task.Factory.StartNew(() =>
@@ -589,9 +588,9 @@ namespace ZalmeFen.Procedure
                 }
                 finally
                 {
-                    while (EventConsumer.Count > 0)
+                    while (!EventConsumer.Contains(ContinueEvent) && EventConsumer.TryTake(out var queued))
                     {
-                        midEventList.Enqueue(EventConsumer.Take());
+                        midEventList.Enqueue(queued);
                     }
                     pausing = false;
                     State = ProcedureState.Paused;
@@ -664,7 +663,16 @@ namespace ZalmeFen.Procedure
             else if (CurrentProcedure.Context.IsPaused)
                 midEventList.Enqueue(@event);
             else if (!EventConsumer.IsAddingCompleted)
-                EventConsumer.Add(@event);
+            {
+                try
+                {
+                    EventConsumer.Add(@event);
+                }
+                catch (InvalidOperationException)
+                {
+                    // Adding was completed after the check above: the event is dropped as well.
+                }
+            }
             
         }
         #region StateTrack
@@ -675,13 +683,18 @@ namespace ZalmeFen.Procedure
 
         IDisposable IObservable<StateTrackInfo>.Subscribe(IObserver<StateTrackInfo> observer)
         {
-            this.observers.Add(observer);
+            lock (this.observers)
+                this.observers.Add(observer);
             return new Unsubscriber<StateTrackInfo>(this.observers, observer);
         }
 
         private void TrackState(StateTrackInfo info)
         {
-            foreach (var o in this.observers)
+            // A copy, as other threads may subscribe or stop tracking meanwhile.
+            IObserver<StateTrackInfo>[] current;
+            lock (this.observers)
+                current = this.observers.ToArray();
+            foreach (var o in current)
                 o.OnNext(info);
         }
 
@@ -691,24 +704,32 @@ namespace ZalmeFen.Procedure
         /// </summary>
         public void StopTrack()
         {
-            foreach (var o in this.observers)
-                o.OnCompleted();
-            foreach (var o in this.stringObservers)
-                o.OnCompleted();
-            this.observers.Clear();
-            this.stringObservers.Clear();
+            lock (this.observers)
+            lock (this.stringObservers)
+            {
+                foreach (var o in this.observers)
+                    o.OnCompleted();
+                foreach (var o in this.stringObservers)
+                    o.OnCompleted();
+                this.observers.Clear();
+                this.stringObservers.Clear();
+            }
         }
         /// <summary>
         /// The compiler fills in the caller's name, e.g. "Pause".
         /// </summary>
         private void TrackCallname([CallerMemberName] string info = null)
         {
-            foreach (var o in this.stringObservers)
+            IObserver<string>[] current;
+            lock (this.stringObservers)
+                current = this.stringObservers.ToArray();
+            foreach (var o in current)
                 o.OnNext(info);
         }
         IDisposable IObservable<string>.Subscribe(IObserver<string> observer)
         {
-            this.stringObservers.Add(observer);
+            lock (this.stringObservers)
+                this.stringObservers.Add(observer);
             return new Unsubscriber<string>(this.stringObservers, observer);
         }
         #endregion
@@ -732,8 +753,9 @@ namespace ZalmeFen.Procedure
             {
                 // Removes only if still present, so a second Dispose or a Dispose after StopTrack
                 // does nothing.
-                if (_observer != null && _observers.Contains(_observer))
-                    _observers.Remove(_observer);
+                lock (_observers)
+                    if (_observer != null && _observers.Contains(_observer))
+                        _observers.Remove(_observer);
             }
         }
 

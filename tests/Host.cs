@@ -125,6 +125,20 @@ namespace ZalmeFen.Procedure.Tests
     }
 
     /// <summary>
+    /// Like Gate, but sees no pause: it runs on until released.
+    /// </summary>
+    public class Deaf : Gate
+    {
+        protected override ProcEnum Run()
+        {
+            Runs++;
+            Running.Set();
+            Release.Wait();
+            return ProcEnum.Success;
+        }
+    }
+
+    /// <summary>
     /// On its first run asks the solver for a pause, and succeeds when run again.
     /// </summary>
     public class PauseSelf : SimpProcedure
