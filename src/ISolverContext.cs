@@ -1,5 +1,3 @@
-using System;
-
 namespace ZalmeFen.Procedure
 {
     public interface ISolverContext

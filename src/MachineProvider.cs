@@ -393,12 +393,12 @@ namespace ZalmeFen.Procedure
             }
             catch (Exception e)
             {
-                throw new ScriptException("State " + typeof(T)?.ToString() + " 定义出错, 该State未注入IoC中！" , e);
+                throw new ScriptException("State " + typeof(T).ToString() + " 定义出错, 该State未注入IoC中！" , e);
             }
             
             if (d == null)
             {
-                throw new ScriptException("State " + typeof(T)?.ToString() + " 获取失败！");
+                throw new ScriptException("State " + typeof(T).ToString() + " 获取失败！");
             }
 
             d.Name = name;
