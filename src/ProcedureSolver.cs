@@ -182,10 +182,7 @@ namespace ZalmeFen.Procedure
                 // completes the pause here as well.
                 if(CurrentProcedure.Context.IsPaused)
                 {
-                    while (!EventConsumer.Contains(ContinueEvent) && EventConsumer.TryTake(out var parked))
-                    {
-                        midEventList.Enqueue(parked);
-                    }
+                    ParkQueuedEvents();
                     pausing = false;
                 }
             }
@@ -214,6 +211,17 @@ namespace ZalmeFen.Procedure
             {
                 CurrentProcedure.RaiseInterrupt -= CurrentProcedure_RaiseInterrupt;
                 CurrentProcedure.RaisePause -= CurrentProcedure_RaisePause;
+            }
+        }
+        /// <summary>
+        /// Moves queued events to midEventList one by one, and stops once Continue's event is in the
+        /// queue, so that it and the events queued with it are left for the consumer loop.
+        /// </summary>
+        private void ParkQueuedEvents()
+        {
+            while (!EventConsumer.Contains(ContinueEvent) && EventConsumer.TryTake(out var parked))
+            {
+                midEventList.Enqueue(parked);
             }
         }
         /// <summary>
@@ -588,10 +596,7 @@ namespace ZalmeFen.Procedure
                 }
                 finally
                 {
-                    while (!EventConsumer.Contains(ContinueEvent) && EventConsumer.TryTake(out var queued))
-                    {
-                        midEventList.Enqueue(queued);
-                    }
+                    ParkQueuedEvents();
                     pausing = false;
                     State = ProcedureState.Paused;
                 }
